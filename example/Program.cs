@@ -40,7 +40,7 @@ static class Program {
 			return;
 		}
 		Host.Click(target.transform.position);
-		Console.WriteLine("clicked " + clicked + ": current_lvl " + saves.current_lvl + ", scene loaded: " + (Application.loadedLevelName == "" ? "none" : Application.loadedLevelName));
+		Console.WriteLine("clicked " + clicked + ": current_lvl " + saves.current_lvl + ", mute " + saves.mute + ", scene loaded: " + (Application.loadedLevelName == "" ? "none" : Application.loadedLevelName));
 		if (Application.loadedLevelName != "levels") return;
 
 		// The level scene. The mission briefing comes last, so its Start stops time after

@@ -64,6 +64,12 @@ public class Save_score : MonoBehaviour {
 		// Keeps this object alive between scenes, so its fields carry level choice and flags from
 		// one scene to the next.
 		DontDestroyOnLoad(transform.gameObject);
+		// Saved progress comes back here, before Level_selection.Start reads lvl_num. A fresh
+		// install gets the starting values first.
+		if(!PlayerPrefs.HasKey("lvl_num")){
+			assign_vars();
+		}
+		load_game();
 	}
 
 	// Use this for initialization
