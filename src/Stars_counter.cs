@@ -21,11 +21,9 @@ public class Stars_counter : MonoBehaviour {
 			yourText = gameObject.GetComponent<UILabel>();
 			yourText.text = "" + (int)time_to_finish;
 		}else{
-			// The level_failed check stops the loss being reported again on later frames. An
-			// object named "Zep" with checkpointsystem must exist.
+			// fail_level sets level_failed and reports the loss, so this check stops it being
+			// called again on later frames. An object named "Zep" with checkpointsystem must exist.
 			if(!saves.level_failed){
-				saves.level_failed = true;
-				Analytics.gua.sendEventHit("Level " + saves.current_lvl, "Lose", null, -1);
 				chp = GameObject.Find("Zep").GetComponent<checkpointsystem>();
 				chp.fail_level();
 			}
