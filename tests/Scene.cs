@@ -20,10 +20,14 @@ static class Scene {
 		return log;
 	}
 
-	public static T add<T>(string name, float x = 0, float y = 0, float z = 0) where T : Component, new() {
+	public static Transform point(string name, float x, float y, float z) {
 		GameObject g = new GameObject(name);
 		g.transform.position = new Vector3(x, y, z);
-		return g.AddComponent<T>();
+		return g.transform;
+	}
+
+	public static T add<T>(string name, float x = 0, float y = 0, float z = 0) where T : Component, new() {
+		return point(name, x, y, z).gameObject.AddComponent<T>();
 	}
 
 	/// <summary>A 40 px square button collider, in front of a UICamera at z -10.</summary>
