@@ -334,7 +334,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public float this[int index] => index == 0 ? x : index == 1 ? y : z;
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
