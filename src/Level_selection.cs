@@ -14,6 +14,8 @@ public class Level_selection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
+		// The kept Save_score. When this scene is loaded again, its own copy gives way to it.
+		saves = Save_score.instance;
 		detect_level();
 	
 	}

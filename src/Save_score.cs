@@ -60,7 +60,16 @@ public class Save_score : MonoBehaviour {
 
 	public int lang_setup = 1;
 
+	// The one shared instance: the first Save_score to wake.
+	public static Save_score instance;
+
 	void Awake(){
+		// A scene loaded again brings a Save_score of its own, which gives way to the kept one.
+		if(instance != null){
+			Destroy(gameObject);
+			return;
+		}
+		instance = this;
 		// Keeps this object alive between scenes, so its fields carry level choice and flags from
 		// one scene to the next.
 		DontDestroyOnLoad(transform.gameObject);

@@ -18,6 +18,11 @@ namespace UnityEngine {
 			((GameObject)target).kept = true;
 		}
 
+		/// <summary>Takes a GameObject out of the scene at once.</summary>
+		public static void Destroy(Object obj) {
+			GameObject.scene.Remove((GameObject)obj);
+		}
+
 		public static Object Instantiate(Object original) {
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			return new GameObject(original.name + "(Clone)");

@@ -43,7 +43,11 @@ public class LevelSelectTests {
 		Scene.click("menu_btn");
 		Assert.Equal("menu", Application.loadedLevelName);
 
-		Scene.level_select(saves);
+		// Back on the level select scene, which holds a Save_score of its own.
+		Scene.level_select(Scene.saves());
+		Host.Frame();
+		Scene.click("sound_btn");
+		Assert.True(saves.mute && saves.audio.mute);
 		Scene.click("select_btn");
 		Assert.Equal("car_selection", Application.loadedLevelName);
 	}

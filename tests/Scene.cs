@@ -9,9 +9,10 @@ using Xunit;
 
 /// <summary>The host's part in a test: a fresh scene and the objects that a scene would hold.</summary>
 static class Scene {
-	/// <summary>Clears the scene, time and input; wipes saved progress unless kept. Returns what gets printed.</summary>
+	/// <summary>Starts a new run: clears the scene, time and input and forgets the shared Save_score; wipes saved progress unless kept. Returns what gets printed.</summary>
 	public static StringWriter fresh(bool keep_progress = false) {
 		Application.LoadLevel("test");
+		Save_score.instance = null;
 		Time.timeScale = 1;
 		Input.touches = new Touch[0];
 		if (!keep_progress) File.Delete(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
