@@ -45,7 +45,6 @@ public class LevelSelectTests {
 
 		// Back on the level select scene, which holds a Save_score of its own.
 		Scene.level_select(Scene.saves());
-		Host.Frame();
 		Scene.click("sound_btn");
 		Assert.True(saves.mute && saves.audio.mute);
 		Scene.click("select_btn");
