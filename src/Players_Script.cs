@@ -46,7 +46,7 @@ public class Players_Script : MonoBehaviour {
 		
 		// MoveTowards never overshoots, so the 1 unit arrival check below is always reached.
 		transform.position = Vector3.MoveTowards(transform.position, target.position, step);
-		float dist = Vector3.Distance(transform.position, target.transform.position);
+		float dist = Vector3.Distance(transform.position, target.position);
 		
 		if(dist < 1){
 			change_t(t);

@@ -88,7 +88,7 @@ public class Zep_control : MonoBehaviour {
 		if (!go_back && !go_down && !go_for && !go_up) {
 			// This per-frame damping depends on frame rate. At 60 fps, 0.995 per frame leaves
 			// about 74% of the speed after one second.
-			rigidbody.rigidbody.velocity = rigidbody.velocity * .995f;
+			rigidbody.velocity = rigidbody.velocity * .995f;
 		}
 
 
