@@ -72,7 +72,7 @@ public class Planeplayer : MonoBehaviour {
 		}else{
 			if(!flight_comp){
 				Vector3 point = target.transform.position - transform.position;
-				Quaternion qTo = Quaternion.LookRotation(new Vector3(point.x, point.y, point.z));
+				Quaternion qTo = Quaternion.LookRotation(point);
 				
 				// Turn rate scales with Speed. At Speed 5 the blend factor is 0.5 per second of
 				// deltaTime.
